@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class CharacterControlScript : MonoBehaviour
+{
+	// The player starts facing right //
+	public static bool facingRight = true;
+}
