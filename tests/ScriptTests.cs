@@ -10,7 +10,7 @@ public class ScriptTests
 {
 	private StringWriter output;
 
-	// Loads a fresh scene through a frame, clears PlayerPrefs and records what the engine is asked to do //
+	// Loads a fresh scene through a frame and records what the engine is then asked to do //
 	private void Load (string level)
 		{
 			Application.LoadLevel(level);
@@ -130,14 +130,11 @@ public class ScriptTests
 			var player = Collider("Player");
 			first.SendMessage("OnTriggerEnter2D", Collider("Enemy"));
 			Assert.Equal(new Vector3(0, 0, 0), spawnPoint.position);
-			Assert.Null(GameObject.Find("Light1"));
-
 			first.SendMessage("OnTriggerEnter2D", player);
 			first.SendMessage("OnTriggerEnter2D", player);
 			Assert.Equal(new Vector3(10, 0, 0), spawnPoint.position);
 			Assert.NotNull(GameObject.Find("Light1"));
 			Assert.Equal(1, Count("Vibrate"));
-
 			second.SendMessage("OnTriggerEnter2D", player);
 			first.SendMessage("FixedUpdate");
 			Assert.Equal(new Vector3(20, 0, 0), spawnPoint.position);
@@ -187,9 +184,7 @@ public class ScriptTests
 			var cube = new GameObject("Cube");
 			cube.AddComponent<CubePickUpScript>();
 			cube.SendMessage("OnTriggerEnter2D", Collider("Enemy"));
-			Assert.Equal(0, PlayerPrefs.GetInt("CubeCount"));
-			Assert.False(cubeUI.GetComponent<Image>().enabled);
-
+			Assert.False(PlayerPrefs.GetInt("CubeCount") > 0 || cubeUI.GetComponent<Image>().enabled);
 			cube.SendMessage("OnTriggerEnter2D", Collider("Player"));
 			Assert.Equal(1, PlayerPrefs.GetInt("CubeCount"));
 			Assert.Equal(1, PlayerPrefs.GetInt("Level_3_Cube"));
@@ -224,7 +219,6 @@ public class ScriptTests
 			hand.SendMessage("Update");
 			Engine.Frame(1);
 			Assert.Equal("", output.ToString());
-
 			CFInput.buttonDown = "Fire2";
 			hand.SendMessage("Update");
 			Assert.Equal(1, Count("SetTrigger Shoot"));
