@@ -20,9 +20,9 @@ public class CubePickUpScript : MonoBehaviour
 				}
 		}
 
-	void OnTriggerEnter2D (Collider2D cube) 
+	void OnTriggerEnter2D (Collider2D other) 
 		{	
-			if (cube.tag == "Player")
+			if (other.tag == "Player")
 				{
 					cubeSpawn.GetComponent<CubeSpawnScript>().CubeSave();
 					cubeSpawn.GetComponent<CubeSpawnScript>().CubeCounter();
