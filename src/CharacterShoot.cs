@@ -43,17 +43,17 @@ public class CharacterShoot : MonoBehaviour
 
 			if (CharacterControlScript.facingRight == true)
 				{
-					Rigidbody2D bombInstance = Instantiate(Stone, gameObject.transform.position, Quaternion.Euler(new Vector3(0,0,0))) as Rigidbody2D;
-					bombInstance.velocity = new Vector2(speedX, speedY);
+					Rigidbody2D stoneInstance = Instantiate(Stone, gameObject.transform.position, Quaternion.Euler(new Vector3(0,0,0))) as Rigidbody2D;
+					stoneInstance.velocity = new Vector2(speedX, speedY);
 					// Adds the player's horizontal speed: speedX 5 while moving 3 right gives 8.
-					bombInstance.velocity = new Vector2(bombInstance.velocity.x + transform.parent.gameObject.GetComponent<CharacterControlScript>().GetComponent<Rigidbody2D>().velocity.x, bombInstance.velocity.y);
+					stoneInstance.velocity = new Vector2(stoneInstance.velocity.x + transform.parent.gameObject.GetComponent<CharacterControlScript>().GetComponent<Rigidbody2D>().velocity.x, stoneInstance.velocity.y);
 				}
 			else
 				{
-					Rigidbody2D bombInstance = Instantiate(Stone, gameObject.transform.position, Quaternion.Euler(new Vector3(0,0,180))) as Rigidbody2D;
-					bombInstance.velocity = new Vector2(-speedX, speedY);
+					Rigidbody2D stoneInstance = Instantiate(Stone, gameObject.transform.position, Quaternion.Euler(new Vector3(0,0,180))) as Rigidbody2D;
+					stoneInstance.velocity = new Vector2(-speedX, speedY);
 					// Facing left, -5 plus 3 right gives -2.
-					bombInstance.velocity = new Vector2(bombInstance.velocity.x + transform.parent.gameObject.GetComponent<CharacterControlScript>().GetComponent<Rigidbody2D>().velocity.x, bombInstance.velocity.y);
+					stoneInstance.velocity = new Vector2(stoneInstance.velocity.x + transform.parent.gameObject.GetComponent<CharacterControlScript>().GetComponent<Rigidbody2D>().velocity.x, stoneInstance.velocity.y);
 				}
 		}
 }
